@@ -80,9 +80,10 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            string command = words.FirstOrDefault();
             int frames = words.Length > 1 ? int.Parse(words[1]) : 1;
             for (int i = 0; i < frames && level != null; i++)
-                Frame(words.FirstOrDefault() == "click", words.FirstOrDefault() == "esc");
+                Frame(command == "click", command == "esc");
             Console.WriteLine(level == null ? scene : $"{scene} {Camera.main.backgroundColor} "
                 + string.Join(" ", level.toplar.Select(top => $"{top.transform.position.x:0.##}")));
         }
