@@ -103,6 +103,7 @@ public class main_9 : MonoBehaviour {
             top_hizi = 0f;
             top_1.t1_hedef = false;
             top_sirasi = 1;
+            kontrol = true;
             // Parks the finished ball at x 10, out of play; zero speed makes the next ball wait
             // for a tap.
             toplar[0].transform.position = new Vector2(10, 0);
@@ -153,7 +154,7 @@ public class main_9 : MonoBehaviour {
     {
         Vector3 top = toplar[0].transform.position;
 
-        if (top.x > -5f && kontrol)
+        if (top.x > -5f && kontrol && top_sirasi == 0)
         {
            
             // Once ball 1 crosses x -5, balls 2 and 3 step forward toward the firing spot.

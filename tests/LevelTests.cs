@@ -81,6 +81,7 @@ public class LevelTests
         Program.Load("sahne09");
         Land(0);
         Land(1);
+        Assert.Equal(-5.5f, Ball(2).position.x);
         Land(2);
         Assert.Equal(Color.green, Camera.main.backgroundColor);
         Frames(13);
