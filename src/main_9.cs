@@ -77,10 +77,9 @@ public class main_9 : MonoBehaviour {
     {
         for (int i = 0; i < 7; i++)
         {
-            Vector3 enge = sol_engeller[i].transform.position;
             // Wraps the left column: once past y 8 it restarts at y -6, so obstacles cycle
             // endlessly.
-            if (enge.y >= 8f)
+            if (sol_engeller[i].transform.position.y >= 8f)
             {
                 sol_engeller[i].transform.localPosition = new Vector2(-2.5f, -6f);
             }
@@ -152,9 +151,7 @@ public class main_9 : MonoBehaviour {
     }
     public void konumDegistir()
     {
-        Vector3 top = toplar[0].transform.position;
-
-        if (top.x > -5f && kontrol && top_sirasi == 0)
+        if (toplar[0].transform.position.x > -5f && kontrol && top_sirasi == 0)
         {
            
             // Once ball 1 crosses x -5, balls 2 and 3 step forward toward the firing spot.
