@@ -122,9 +122,9 @@ public class LevelTests
     {
         foreach (var script in new MonoBehaviour[] { new top_1(), new top_2(), new top_3(), new top_10(), new carpisma() })
         {
+            var flags = script.GetType().GetFields();
             foreach (string tag in new[] { "hedef", "engel", "top" })
             {
-                var flags = script.GetType().GetFields();
                 foreach (var flag in flags) flag.SetValue(null, false);
                 script.SendMessage("OnTriggerEnter2D", new Collider2D { gameObject = new GameObject { tag = tag } });
                 foreach (var flag in flags) Assert.Equal(flag.Name.EndsWith(tag), (bool)flag.GetValue(null));
